@@ -4,6 +4,7 @@ using PocketAccountingComplement.Pref;
 using PocketAccountingComplement.Util;
 using System;
 using System.Data;
+using System.IO;
 using System.Windows.Forms;
 
 namespace PocketAccountingComplement.OutPutGen
@@ -37,7 +38,7 @@ namespace PocketAccountingComplement.OutPutGen
 
       rep.SetParameters(rp);
       rep.SetParameters(rp2);
-      prwFrm.Show();
+      output(prwFrm);
     }
 
     public override void visit(AccDoc accDoc, DataGridView dgv, String rdlcName)
@@ -113,8 +114,37 @@ namespace PocketAccountingComplement.OutPutGen
       rep.SetParameters(rp7);
       rep.SetParameters(rp8);
       rep.SetParameters(rp9);
+      output(prwFrm);
+    }
+
+    /// <summary>
+    /// The last step of both visits: shows the filled report.
+    /// </summary>
+    protected virtual void output(PreviewFrm2 prwFrm)
+    {
       prwFrm.Show();
     }
 
+    /// <summary>
+    /// Renders the filled report in the format, writes it to a file picked in dir and keeps the
+    /// folder picked with saveDir.
+    /// </summary>
+    protected void saveRendered(PreviewFrm2 prwFrm, String format, String ext, String dir, Action<String> saveDir)
+    {
+      String fileName = pickFile(dir, ext);
+      if (fileName == null)
+        return;
+      File.WriteAllBytes(fileName, prwFrm.getLocalRep().Render(format));
+      saveDir(Path.GetDirectoryName(fileName));
+      AppConfig.commitPref();
+    }
+
+    protected virtual String pickFile(String dir, String ext)
+    {
+      SaveFileDialog dlg = new SaveFileDialog();
+      dlg.InitialDirectory = dir;
+      dlg.Filter = "*." + ext + "|*." + ext;
+      return dlg.ShowDialog() == DialogResult.OK ? dlg.FileName : null;
+    }
   }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 
 using System.Windows.Forms;
@@ -13,7 +14,8 @@ namespace PocketAccountingComplement.Util
 
 		public static string getExeDir()
 		{
-			return Path.GetDirectoryName(Application.ExecutablePath) + "\\";
+			// The program's folder, also where a test host loads it from (ExecutablePath is the host's).
+			return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + "\\";
 		}
 
 		public static string getRepDir()

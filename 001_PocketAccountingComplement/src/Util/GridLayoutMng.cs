@@ -10,12 +10,12 @@ namespace PocketAccountingComplement.Util
   /// </summary>
   class GridLayoutMng
   {
-    public static DataGridViewColumn addColumn(String fieldName,
+    public static DataGridViewTextBoxColumn addColumn(String fieldName,
                                                 String caption,
                                                 DataGridView dgv,
                                                 bool moneySep = false)
     {
-      DataGridViewColumn col = new DataGridViewTextBoxColumn();
+      DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
 
       col.DataPropertyName = fieldName;
       col.HeaderText = caption;

@@ -1,0 +1,43 @@
+using System;
+using System.Windows.Forms;
+
+namespace PocketAccountingComplement.UI
+{
+    /// <summary>
+    /// Main window: its menu opens each report.
+    /// </summary>
+    class FrmMain : Form
+    {
+        protected internal MenuStrip menu = new MenuStrip();
+
+        public FrmMain()
+        {
+            Text = "گزارش های حسابداری جیبی";
+            Width = 800;
+            Height = 500;
+            RightToLeft = RightToLeft.Yes;
+            ToolStripMenuItem reports = new ToolStripMenuItem("گزارش ها");
+            reports.DropDownItems.Add(item("گردش کالای فروش", () => new FrmInvenTrans("1,17")));
+            reports.DropDownItems.Add(item("گردش کالای خرید", () => new FrmInvenTrans("2,18")));
+            reports.DropDownItems.Add(item("انبار", () => new FrmInventory("")));
+            reports.DropDownItems.Add(item("فاکتورهای فروش", () => new FrmRepSellInv("1")));
+            reports.DropDownItems.Add(item("فاکتورهای خرید", () => new FrmRepSellInv("2")));
+            reports.DropDownItems.Add(item("چک های دریافتی", () => new FrmRepBankDocs("5")));
+            reports.DropDownItems.Add(item("چک های پرداختی", () => new FrmRepBankDocs("6")));
+            reports.DropDownItems.Add(item("حواله دریافتی", () => new FrmRepBankDocs("7")));
+            reports.DropDownItems.Add(item("حواله پرداختی", () => new FrmRepBankDocs("8")));
+            reports.DropDownItems.Add(item("هزینه ها", () => new FrmRepExpenIncom("11")));
+            reports.DropDownItems.Add(item("درآمدها", () => new FrmRepExpenIncom("12")));
+            menu.Items.Add(reports);
+            MainMenuStrip = menu;
+            Controls.Add(menu);
+        }
+
+        private static ToolStripMenuItem item(string text, Func<Form> create)
+        {
+            ToolStripMenuItem mnu = new ToolStripMenuItem(text);
+            mnu.Click += (s, e) => create().Show();
+            return mnu;
+        }
+    }
+}
