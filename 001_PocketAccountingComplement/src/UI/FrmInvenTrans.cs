@@ -96,8 +96,8 @@ namespace PocketAccountingComplement.UI
                 showRows();
                 if (File.Exists(DirectoryMng.getGridLayoutStorage() + Name + ".xml"))
                     GridLayoutMng.loadstatdatatgrid(dataGridView1, Name);
-                autoShowHlp();
             };
+            Shown += (s, e) => autoShowHlp();
             FormClosing += (s, e) => GridLayoutMng.savestatdatatgrid(dataGridView1, Name);
         }
 
