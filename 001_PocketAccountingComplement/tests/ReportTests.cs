@@ -1,10 +1,12 @@
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using PocketAccountingComplement.DB;
 using PocketAccountingComplement.ErrorHandling;
 using PocketAccountingComplement.Logic;
+using PocketAccountingComplement.OutPutGen;
 using PocketAccountingComplement.Pref;
 using PocketAccountingComplement.UI;
 using PocketAccountingComplement.Util;
@@ -33,6 +35,9 @@ namespace PocketAccountingComplement.Tests
                 item.PerformClick();
                 FrmInvenTrans frm = Application.OpenForms.OfType<FrmInvenTrans>().Last();
                 Assert.True(frm.dataGridView1.Rows.Count > 0, item.Text);
+                frm.accept(OutputMng.getPrinterOutput());
+                PreviewFrm2 preview = Application.OpenForms.OfType<PreviewFrm2>().Last();
+                Assert.DoesNotContain("#Error", Encoding.UTF8.GetString(preview.getLocalRep().Render("PDF")));
                 frm.Close();
             }
         }

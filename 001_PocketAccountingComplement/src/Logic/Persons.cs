@@ -1,3 +1,4 @@
+using System.Data;
 using System.Data.SQLite;
 using PocketAccountingComplement.DB;
 
@@ -14,6 +15,13 @@ namespace PocketAccountingComplement.Logic
             long id;
             cmd.Parameters.AddWithValue("@id", long.TryParse(personId, out id) ? (object)id : null);
             return (cmd.ExecuteScalar() as string) ?? "";
+        }
+
+        public static DataTable getPersons()
+        {
+            DataSet ds = new DataSet();
+            new SQLiteDataAdapter("select _id, fullName from persons order by fullName", LiteConn.getConn()).Fill(ds, "persons");
+            return ds.Tables["persons"];
         }
     }
 }

@@ -30,6 +30,7 @@ namespace PocketAccountingComplement.UI
         protected internal TextBox txtDate2 = new TextBox();
         protected internal Button btnShow = new Button();
         protected internal TextBox txtSearch = new TextBox();
+        protected internal FlowLayoutPanel pnlTop = new FlowLayoutPanel();
 
         public FrmInvenTrans(string docKind)
         {
@@ -55,10 +56,9 @@ namespace PocketAccountingComplement.UI
             txtSearch.TextChanged += (s, e) => GridLayoutMng.filter(dataGridView1, txtSearch.Text);
             txtSearch.KeyDown += (s, e) => GridLayoutMng.handleSearchKeys(e.KeyCode, bindSource);
 
-            FlowLayoutPanel top = new FlowLayoutPanel();
-            top.Dock = DockStyle.Top;
-            top.Height = 32;
-            top.Controls.AddRange(new Control[] { label("از تاریخ"), txtDate1, label("تا تاریخ"), txtDate2, btnShow,
+            pnlTop.Dock = DockStyle.Top;
+            pnlTop.AutoSize = true;
+            pnlTop.Controls.AddRange(new Control[] { label("از تاریخ"), txtDate1, label("تا تاریخ"), txtDate2, btnShow,
                 label("جستجو"), txtSearch, outputButton("چاپ", OutputMng.getPrinterOutput),
                 outputButton("اکسل", OutputMng.getExcelOutput), outputButton("PDF", OutputMng.getPDFOutput) });
 
@@ -88,7 +88,7 @@ namespace PocketAccountingComplement.UI
             dataGridView1.ContextMenuStrip.Items.Add(mnuSum);
 
             Controls.Add(dataGridView1);
-            Controls.Add(top);
+            Controls.Add(pnlTop);
             Controls.Add(bottom);
 
             Load += (s, e) =>
@@ -101,7 +101,7 @@ namespace PocketAccountingComplement.UI
             FormClosing += (s, e) => GridLayoutMng.savestatdatatgrid(dataGridView1, Name);
         }
 
-        private static Label label(string text)
+        internal static Label label(string text)
         {
             Label lbl = new Label();
             lbl.Text = text;

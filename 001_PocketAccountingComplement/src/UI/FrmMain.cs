@@ -28,7 +28,10 @@ namespace PocketAccountingComplement.UI
             reports.DropDownItems.Add(item("حواله پرداختی", () => new FrmRepBankDocs("8")));
             reports.DropDownItems.Add(item("هزینه ها", () => new FrmRepExpenIncom("11")));
             reports.DropDownItems.Add(item("درآمدها", () => new FrmRepExpenIncom("12")));
+            reports.DropDownItems.Add(item("صورت حساب شخص", () => new FrmPersonTrans("")));
+            reports.DropDownItems.Add(item("فروش به تفکیک کالا", () => new FrmTotalSellSum("")));
             menu.Items.Add(reports);
+            menu.Items.Add(item("تنظیمات", () => new FrmPref()));
             MainMenuStrip = menu;
             Controls.Add(menu);
         }
