@@ -13,11 +13,6 @@ namespace PocketAccountingComplement.Tests
             PocketDb.create();
         }
 
-        static string[] column(DataGridView dgv, string name)
-        {
-            return dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[name].Value.ToString()).ToArray();
-        }
-
         static FrmPersonTrans account(string person, string date1, bool detail = false)
         {
             FrmPersonTrans frm = PocketDb.open(new FrmPersonTrans(""), date1);
@@ -31,9 +26,9 @@ namespace PocketAccountingComplement.Tests
         public void AccountCarriesEarlierRowsOverAndRunsTheBalance()
         {
             FrmPersonTrans frm = account("Ali", "1405/01/01");
-            Assert.Equal(new[] { "1405/06/01", "1405/04/01", "1405/02/05", "1405/02/01", "1404/12/20" }, column(frm.dataGridView1, "inDate"));
-            Assert.Equal("مانده از قبل", column(frm.dataGridView1, "summary").Last());
-            Assert.Equal(new[] { "-220", "-150", "250", "400", "100" }, column(frm.dataGridView1, "balance"));
+            Assert.Equal(new[] { "1405/06/01", "1405/04/01", "1405/02/05", "1405/02/01", "1404/12/20" }, PocketDb.column(frm.dataGridView1, "inDate"));
+            Assert.Equal("مانده از قبل", PocketDb.column(frm.dataGridView1, "summary").Last());
+            Assert.Equal(new[] { "-220", "-150", "250", "400", "100" }, PocketDb.column(frm.dataGridView1, "balance"));
             Assert.Equal("-220", frm.txtSum.Text);
             Assert.Contains("جمع بدهکار: 400    جمع بستانکار: 620", typeof(FrmInvenTrans)
                 .GetMethod("getRepFooter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frm, null).ToString());
@@ -44,7 +39,7 @@ namespace PocketAccountingComplement.Tests
         {
             Assert.Equal(5, account("Ali", "").dataGridView1.Rows.Count);
             FrmPersonTrans reza = account("Reza", "1405/01/01");
-            Assert.Equal("", column(reza.dataGridView1, "debit").Last());
+            Assert.Equal("", PocketDb.column(reza.dataGridView1, "debit").Last());
             Assert.Equal("-710", reza.txtSum.Text);
         }
 
@@ -52,7 +47,7 @@ namespace PocketAccountingComplement.Tests
         public void DetailedAccountListsInventoryLinesWithReadableCounts()
         {
             FrmPersonTrans frm = account("Ali", "1405/01/01", true);
-            string[] summaries = column(frm.dataGridView1, "summary");
+            string[] summaries = PocketDb.column(frm.dataGridView1, "summary");
             Assert.Contains("فروش 2 pcs Pen", summaries);
             Assert.Contains("برگشت فروش 1 pcs Pen", summaries);
             Assert.Equal("-220", frm.txtSum.Text);
@@ -62,8 +57,8 @@ namespace PocketAccountingComplement.Tests
         public void SalesPerArticleAreGroupedNegatedAndTotalled()
         {
             FrmTotalSellSum frm = PocketDb.open(new FrmTotalSellSum(""), "1404/01/01");
-            Assert.Equal(new[] { "Book", "Pen" }, column(frm.dataGridView1, "articleName"));
-            Assert.Equal(new[] { "100", "150" }, column(frm.dataGridView1, "total"));
+            Assert.Equal(new[] { "Book", "Pen" }, PocketDb.column(frm.dataGridView1, "articleName"));
+            Assert.Equal(new[] { "100", "150" }, PocketDb.column(frm.dataGridView1, "total"));
             Assert.Equal("250", frm.txtSum.Text);
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using PocketAccountingComplement.DB;
 using PocketAccountingComplement.OutPutGen;
@@ -44,6 +45,11 @@ namespace PocketAccountingComplement.Tests
             frm.txtDate2.Text = date2;
             frm.Show();
             return frm;
+        }
+
+        public static string[] column(DataGridView dgv, string name)
+        {
+            return dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[name].FormattedValue.ToString()).ToArray();
         }
     }
 }

@@ -21,11 +21,6 @@ namespace PocketAccountingComplement.Tests
             PocketDb.create();
         }
 
-        static string[] column(DataGridView dgv, string name)
-        {
-            return dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[name].FormattedValue.ToString()).ToArray();
-        }
-
         [Fact]
         public void MainMenuOpensEveryReportWithItsRows()
         {
@@ -54,13 +49,13 @@ namespace PocketAccountingComplement.Tests
         public void InventoryTransactionsListKindsInRangeWithProfit()
         {
             FrmInvenTrans sales = PocketDb.open(new FrmInvenTrans("1,17"));
-            Assert.Equal(new[] { "1405/02/05", "1405/02/01" }, column(sales.dataGridView1, "docDate"));
-            Assert.Equal(new[] { "برگشت فروش", "فروش" }, column(sales.dataGridView1, "txtDocKind"));
-            Assert.Equal(new[] { "1", "2" }, column(sales.dataGridView1, "absCount"));
+            Assert.Equal(new[] { "1405/02/05", "1405/02/01" }, PocketDb.column(sales.dataGridView1, "docDate"));
+            Assert.Equal(new[] { "برگشت فروش", "فروش" }, PocketDb.column(sales.dataGridView1, "txtDocKind"));
+            Assert.Equal(new[] { "1", "2" }, PocketDb.column(sales.dataGridView1, "absCount"));
             Assert.Equal("50", sales.txtSum.Text);
 
             FrmInvenTrans buys = PocketDb.open(new FrmInvenTrans("2,18"));
-            Assert.Equal(new[] { "Book" }, column(buys.dataGridView1, "articleName"));
+            Assert.Equal(new[] { "Book" }, PocketDb.column(buys.dataGridView1, "articleName"));
             Assert.Equal("0", buys.txtSum.Text);
         }
 
@@ -68,7 +63,7 @@ namespace PocketAccountingComplement.Tests
         public void StockListsEveryArticleWithBuyPriceTotal()
         {
             FrmInventory frm = PocketDb.open(new FrmInventory(""));
-            Assert.Equal(new[] { "Book", "Pen" }, column(frm.dataGridView1, "articleName"));
+            Assert.Equal(new[] { "Book", "Pen" }, PocketDb.column(frm.dataGridView1, "articleName"));
             Assert.Equal("350", frm.txtSum.Text);
         }
 
@@ -76,11 +71,11 @@ namespace PocketAccountingComplement.Tests
         public void InvoicesShowSignedAmountsAndOpenTheInvoiceLines()
         {
             FrmRepSellInv buys = PocketDb.open(new FrmRepSellInv("2"));
-            Assert.Equal(new[] { "1,000" }, column(buys.dataGridView1, "displayAmount"));
+            Assert.Equal(new[] { "1,000" }, PocketDb.column(buys.dataGridView1, "displayAmount"));
             Assert.Equal("1,000", buys.txtSum.Text);
 
             FrmRepSellInv sales = PocketDb.open(new FrmRepSellInv("1"));
-            Assert.Equal(new[] { "Ali" }, column(sales.dataGridView1, "bfullname"));
+            Assert.Equal(new[] { "Ali" }, PocketDb.column(sales.dataGridView1, "bfullname"));
             Assert.Equal("300", sales.txtSum.Text);
             typeof(FrmRepSellInv).GetMethod("handleDblClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(sales, new object[] { null, null });
@@ -88,8 +83,8 @@ namespace PocketAccountingComplement.Tests
             Assert.Equal("فاکتور فروش", invoice.Text);
             Assert.Contains("Ali", invoice.lblInfo.Text);
             Assert.Contains("1 اردیبهشت 1405", invoice.lblInfo.Text);
-            Assert.Equal(new[] { "2" }, column(invoice.dataGridView1, "countDisplay"));
-            Assert.Equal(new[] { "300" }, column(invoice.dataGridView1, "totalPrice"));
+            Assert.Equal(new[] { "2" }, PocketDb.column(invoice.dataGridView1, "countDisplay"));
+            Assert.Equal(new[] { "300" }, PocketDb.column(invoice.dataGridView1, "totalPrice"));
         }
 
         [Theory]
@@ -98,7 +93,7 @@ namespace PocketAccountingComplement.Tests
         public void ChequesShowReceivedAndPaidAsPositive(string kind, string total)
         {
             FrmRepBankDocs frm = PocketDb.open(new FrmRepBankDocs(kind));
-            Assert.Equal(new[] { total }, column(frm.dataGridView1, "displayAmount"));
+            Assert.Equal(new[] { total }, PocketDb.column(frm.dataGridView1, "displayAmount"));
             Assert.Equal(total, frm.txtSum.Text);
         }
 
@@ -106,7 +101,7 @@ namespace PocketAccountingComplement.Tests
         public void ExpensesAndIncomesShowTheirAmounts()
         {
             FrmRepExpenIncom expenses = PocketDb.open(new FrmRepExpenIncom("11"));
-            Assert.Equal(new[] { "هزینه rent May" }, column(expenses.dataGridView1, "summary"));
+            Assert.Equal(new[] { "هزینه rent May" }, PocketDb.column(expenses.dataGridView1, "summary"));
             Assert.Equal("50", expenses.txtSum.Text);
             Assert.Equal("80", PocketDb.open(new FrmRepExpenIncom("12")).txtSum.Text);
         }
@@ -116,9 +111,9 @@ namespace PocketAccountingComplement.Tests
         {
             FrmInventory frm = PocketDb.open(new FrmInventory(""));
             frm.txtSearch.Text = "pen";
-            Assert.Single(column(frm.dataGridView1, "articleName"));
+            Assert.Single(PocketDb.column(frm.dataGridView1, "articleName"));
             frm.txtSearch.Text = "250";
-            Assert.Equal(new[] { "Book" }, column(frm.dataGridView1, "articleName"));
+            Assert.Equal(new[] { "Book" }, PocketDb.column(frm.dataGridView1, "articleName"));
             frm.txtSearch.Text = "";
             Assert.Equal(2, frm.bindSource.Count);
             GridLayoutMng.handleSearchKeys(Keys.Down, frm.bindSource);

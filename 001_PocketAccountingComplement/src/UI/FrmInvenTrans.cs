@@ -59,8 +59,8 @@ namespace PocketAccountingComplement.UI
             pnlTop.Dock = DockStyle.Top;
             pnlTop.AutoSize = true;
             pnlTop.Controls.AddRange(new Control[] { label("از تاریخ"), txtDate1, label("تا تاریخ"), txtDate2, btnShow,
-                label("جستجو"), txtSearch, outputButton("چاپ", OutputMng.getPrinterOutput),
-                outputButton("اکسل", OutputMng.getExcelOutput), outputButton("PDF", OutputMng.getPDFOutput) });
+                label("جستجو"), txtSearch, outputButton("چاپ", this, OutputMng.getPrinterOutput),
+                outputButton("اکسل", this, OutputMng.getExcelOutput), outputButton("PDF", this, OutputMng.getPDFOutput) });
 
             FlowLayoutPanel bottom = new FlowLayoutPanel();
             bottom.Dock = DockStyle.Bottom;
@@ -109,15 +109,15 @@ namespace PocketAccountingComplement.UI
             return lbl;
         }
 
-        private Button outputButton(string text, Func<AccElementVisitor> visitor)
+        internal static Button outputButton(string text, IPrintableElement element, Func<AccElementVisitor> visitor)
         {
             Button btn = new Button();
             btn.Text = text;
-            btn.Click += (s, e) => accept(visitor());
+            btn.Click += (s, e) => element.accept(visitor());
             return btn;
         }
 
-        protected internal void showRows()
+        private void showRows()
         {
             readParameters();
             setBindings();

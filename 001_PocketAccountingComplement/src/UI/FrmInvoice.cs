@@ -19,9 +19,9 @@ namespace PocketAccountingComplement.UI
         {
             FrmInvoice frm = new FrmInvoice();
             frm.accDoc = accDoc;
+            // Opened from the sales and purchase invoices report, so the kind is 1 or 2.
             string[] kinds = { "", "فروش", "خرید" };
-            string kind = accDoc.getDocKind();
-            frm.Text = "فاکتور " + (kind == AccDoc.CRetSell ? "برگشت فروش" : kind == AccDoc.CRetBuy ? "برگشت خرید" : kinds[int.Parse(kind)]);
+            frm.Text = "فاکتور " + kinds[int.Parse(accDoc.getDocKind())];
             frm.lblInfo.Text = "شماره: " + accDoc.getDocNum() + "    تاریخ: " + PersianDate.alPhaForm(accDoc.getDocDate())
                 + "    نام شخص: " + Persons.getPersonName(accDoc.getPersonId()) + "\n"
                 + accDoc.getDocDesc() + " " + accDoc.getDocDesc2() + "\n"
@@ -49,20 +49,12 @@ namespace PocketAccountingComplement.UI
             FlowLayoutPanel bottom = new FlowLayoutPanel();
             bottom.Dock = DockStyle.Bottom;
             bottom.Height = 32;
-            bottom.Controls.Add(outputButton("چاپ", OutputMng.getPrinterOutput()));
-            bottom.Controls.Add(outputButton("اکسل", OutputMng.getExcelOutput()));
-            bottom.Controls.Add(outputButton("PDF", OutputMng.getPDFOutput()));
+            bottom.Controls.Add(FrmInvenTrans.outputButton("چاپ", this, OutputMng.getPrinterOutput));
+            bottom.Controls.Add(FrmInvenTrans.outputButton("اکسل", this, OutputMng.getExcelOutput));
+            bottom.Controls.Add(FrmInvenTrans.outputButton("PDF", this, OutputMng.getPDFOutput));
             Controls.Add(dataGridView1);
             Controls.Add(lblInfo);
             Controls.Add(bottom);
-        }
-
-        private Button outputButton(string text, AccElementVisitor visitor)
-        {
-            Button btn = new Button();
-            btn.Text = text;
-            btn.Click += (s, e) => accept(visitor);
-            return btn;
         }
 
         public void accept(AccElementVisitor visitor)
