@@ -64,7 +64,7 @@ namespace PocketAccountingComplement.Tests
         {
             FrmInventory frm = PocketDb.open(new FrmInventory(""));
             Assert.Equal(new[] { "Book", "Pen" }, PocketDb.column(frm.dataGridView1, "articleName"));
-            Assert.Equal("350", frm.txtSum.Text);
+            Assert.Equal("2,250", frm.txtSum.Text);
         }
 
         [Fact]
@@ -104,6 +104,10 @@ namespace PocketAccountingComplement.Tests
             Assert.Equal(new[] { "هزینه rent May" }, PocketDb.column(expenses.dataGridView1, "summary"));
             Assert.Equal("50", expenses.txtSum.Text);
             Assert.Equal("80", PocketDb.open(new FrmRepExpenIncom("12")).txtSum.Text);
+            expenses.txtDate1.Text = "1404/01/01";
+            expenses.txtDate2.Text = "1404/12/29";
+            expenses.btnShow.PerformClick();
+            Assert.Equal("0", expenses.txtSum.Text);
         }
 
         [Fact]

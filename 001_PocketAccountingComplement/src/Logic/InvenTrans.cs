@@ -48,6 +48,8 @@ namespace PocketAccountingComplement.Logic
                 // Example: price 10, price1 8, theCount -3 gives 2 * -1 * -3 = 6.
                 totalProfit = (double)rdr[0];
             }
+            rdr.Close();
+            cmd.Dispose();
 
             BindingSource bs_vInvenTransLine = new BindingSource(ds, "vInvenTran");
             return bs_vInvenTransLine;

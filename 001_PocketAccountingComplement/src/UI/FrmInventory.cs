@@ -44,9 +44,9 @@ namespace PocketAccountingComplement.UI
             bindSource = new BindingSource(dSet, "inventory");
             dataGridView1.DataSource = bindSource;
 
-            // Adds priceBuy across all rows with theCount not applied. Rows with priceBuy 100 and
-            // 250 and counts 3 and 1 total 350, not 550.
-            string sqlSum = "select sum(priceBuy) from inventory";
+            // Adds priceBuy times theCount across all rows. Rows with priceBuy 100 and 250 and
+            // counts 3 and 1 total 550.
+            string sqlSum = "select sum(priceBuy * theCount) from inventory";
             SQLiteCommand comSum = new SQLiteCommand(sqlSum, LiteConn.getConn());
             SQLiteDataReader readerSum = comSum.ExecuteReader();
             // With an empty inventory, SUM returns NULL and txtSum is left unchanged.
@@ -54,6 +54,8 @@ namespace PocketAccountingComplement.UI
             {
                 txtSum.Text = ThousandSep.addSeparators(((double)readerSum[0]).ToString());                
             }
+            readerSum.Close();
+            comSum.Dispose();
         }
         override protected bool autoGenCols()
         {
@@ -80,8 +82,10 @@ namespace PocketAccountingComplement.UI
         
         override protected void sumSelRows()
         {            
-            // Like the grand total, this sums priceBuy per row without multiplying by theCount.
-            double sum = GridLayoutMng.sumCol(dataGridView1, "priceBuy");
+            // Like the grand total, this sums priceBuy times theCount over the selected rows.
+            double sum = 0;
+            foreach (DataGridViewRow dr in dataGridView1.SelectedRows)
+                sum += (double)dr.Cells["priceBuy"].Value * (double)dr.Cells["theCount"].Value;
             MessDlg.simpleMess("مجموع مبالغ: " + ThousandSep.addSeparators(sum.ToString()));
         }
         override protected string getHelpFileName()

@@ -71,10 +71,13 @@ namespace PocketAccountingComplement.UI
             comSum.Parameters.AddWithValue("@date2", date2);
             comSum.Parameters.AddWithValue("@docKind", Int32.Parse(docKind));
             SQLiteDataReader readerSum = comSum.ExecuteReader();
+            txtSum.Text = "0";
             if (readerSum.Read() && !readerSum.IsDBNull(0))
             {
                 txtSum.Text = ThousandSep.addSeparators(((double)readerSum[0]).ToString());                
             }
+            readerSum.Close();
+            comSum.Dispose();
         }
         override protected bool autoGenCols()
         {

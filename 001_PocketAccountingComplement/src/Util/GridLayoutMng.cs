@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace PocketAccountingComplement.Util
@@ -126,7 +127,7 @@ namespace PocketAccountingComplement.Util
               s = s + col.DataPropertyName + " like " + StrPross.quote("%" + filterStr + "%") + " or ";
             else
               if (StrPross.isNum(filterStr))
-              s = s + col.DataPropertyName + " = " + filterStr + " or ";
+              s = s + col.DataPropertyName + " = " + Double.Parse(filterStr).ToString(CultureInfo.InvariantCulture) + " or ";
           }
         }
 

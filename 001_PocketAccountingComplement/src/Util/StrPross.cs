@@ -6,7 +6,7 @@ namespace PocketAccountingComplement.Util
     {
         public static string quote(String s)
         {
-            return "'" + s + "'";
+            return "'" + s.Replace("'", "''") + "'";
         }
 
         public static bool isNum(String s)
