@@ -121,13 +121,13 @@ namespace PocketAccountingComplement.Logic
 
                 // The carried-over row has docKind -1, so its summary is not reformatted.
                 long docKind = ((long)row["docKind"]);
-                if (docKind == long.Parse("1") || docKind == long.Parse("2"))
+                if (docKind == long.Parse(AccDoc.CDebit) || docKind == long.Parse(AccDoc.CCredit))
                 {
                     // These labels are one word, so the first space after index 0 comes just
                     // before the count.
                     correctSummary(row, 0);
                 }
-                else if (docKind == long.Parse("17") || docKind == long.Parse("18"))
+                else if (docKind == long.Parse(AccDoc.CRetSell) || docKind == long.Parse(AccDoc.CRetBuy))
                 {
                     // These labels are two words. Index 7 is past the label's inner space, so the
                     // next space comes before the count.

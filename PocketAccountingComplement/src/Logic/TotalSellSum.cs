@@ -18,8 +18,8 @@ namespace PocketAccountingComplement.Logic
 
         public override BindingSource run(ref double total)
         {
-            String date01 = parameters.get("CDate1").ToString();
-            String date02 = parameters.get("CDate2").ToString();
+            String date01 = parameters.get(KeyValueMng.CDate1).ToString();
+            String date02 = parameters.get(KeyValueMng.CDate2).ToString();
             // Between includes both end dates. The sum is negated, so a group whose theCount *
             // price adds to -30 reports 30.
             String sql = "select articleId, articleName, -1 * sum(theCount * price) as total"

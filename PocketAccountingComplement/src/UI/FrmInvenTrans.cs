@@ -137,7 +137,7 @@ namespace PocketAccountingComplement.UI
         protected virtual void setProps()
         {
             Name = "FrmInvenTrans";
-            string caption = docKind.StartsWith("2") ? "خرید" : "فروش";
+            string caption = docKind.StartsWith(AccDoc.CCredit) ? "خرید" : "فروش";
             Text = "گردش کالای " + caption;
             lblSum.Text = "مجموع سود";
             mnuSum.Text = "مجموع سود";

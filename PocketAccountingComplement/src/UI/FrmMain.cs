@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using PocketAccountingComplement.Logic;
 
 namespace PocketAccountingComplement.UI
 {
@@ -20,14 +21,14 @@ namespace PocketAccountingComplement.UI
             reports.DropDownItems.Add(item("گردش کالای فروش", () => new FrmInvenTrans("1,17")));
             reports.DropDownItems.Add(item("گردش کالای خرید", () => new FrmInvenTrans("2,18")));
             reports.DropDownItems.Add(item("انبار", () => new FrmInventory("")));
-            reports.DropDownItems.Add(item("فاکتورهای فروش", () => new FrmRepSellInv("1")));
-            reports.DropDownItems.Add(item("فاکتورهای خرید", () => new FrmRepSellInv("2")));
-            reports.DropDownItems.Add(item("چک های دریافتی", () => new FrmRepBankDocs("5")));
-            reports.DropDownItems.Add(item("چک های پرداختی", () => new FrmRepBankDocs("6")));
-            reports.DropDownItems.Add(item("حواله دریافتی", () => new FrmRepBankDocs("7")));
-            reports.DropDownItems.Add(item("حواله پرداختی", () => new FrmRepBankDocs("8")));
-            reports.DropDownItems.Add(item("هزینه ها", () => new FrmRepExpenIncom("11")));
-            reports.DropDownItems.Add(item("درآمدها", () => new FrmRepExpenIncom("12")));
+            reports.DropDownItems.Add(item("فاکتورهای فروش", () => new FrmRepSellInv(AccDoc.CDebit)));
+            reports.DropDownItems.Add(item("فاکتورهای خرید", () => new FrmRepSellInv(AccDoc.CCredit)));
+            reports.DropDownItems.Add(item("چک های دریافتی", () => new FrmRepBankDocs(AccDoc.CChequeIn)));
+            reports.DropDownItems.Add(item("چک های پرداختی", () => new FrmRepBankDocs(AccDoc.CChequeOut)));
+            reports.DropDownItems.Add(item("حواله دریافتی", () => new FrmRepBankDocs(AccDoc.CBankTranIn)));
+            reports.DropDownItems.Add(item("حواله پرداختی", () => new FrmRepBankDocs(AccDoc.CBankTranOut)));
+            reports.DropDownItems.Add(item("هزینه ها", () => new FrmRepExpenIncom(AccDoc.CExpense)));
+            reports.DropDownItems.Add(item("درآمدها", () => new FrmRepExpenIncom(AccDoc.CIncome)));
             reports.DropDownItems.Add(item("صورت حساب شخص", () => new FrmPersonTrans("")));
             reports.DropDownItems.Add(item("فروش به تفکیک کالا", () => new FrmTotalSellSum("")));
             menu.Items.Add(reports);
