@@ -107,7 +107,7 @@ namespace PocketAccountingComplement.UI
             // doc_id is read as long.
             long doc_id = (long) dr["doc_id"];
             // selectDoc takes the id as a string.
-            PocketAccountingComplement.Logic.AccDoc aDoc = new Logic.AccDoc(  Logic.AccDoc.selectDoc(doc_id+""), null);
+            AccDoc aDoc = new AccDoc(AccDoc.selectDoc(doc_id+""), null);
             FrmInvoice infoFrm = FrmInvoice.create(aDoc);
             infoFrm.Show();
         }

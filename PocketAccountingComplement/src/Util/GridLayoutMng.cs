@@ -157,7 +157,7 @@ namespace PocketAccountingComplement.Util
             bindSource.Position = bindSource.Position + 10;
           else
             if (k == Keys.Prior)
-            bindSource.Position = bindSource.Position - (10);
+            bindSource.Position = bindSource.Position - 10;
     }
 
 
